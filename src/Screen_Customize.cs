@@ -79,7 +79,7 @@ namespace Mancala
 		/// <summary>
 		/// Rysuje pojemnik.
 		/// </summary>
-		public void RysujPojemnik(Graphics G,int Gracz,Rectangle R)
+		public static void RysujPojemnik(Graphics G,int Gracz,Rectangle R)
 		{
 			Bitmap Cien=new Bitmap(R.Width,R.Height);
 			Graphics.FromImage(Cien).Clear(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne]);

@@ -23,6 +23,10 @@ namespace Mancala
         public static List<Zasady> Rules;
         public static int SelectedRules;
 
+        /// <summary>
+        /// Rule numbers as TypGry gives them: 1, 2 and 4 are played on 12 pits, 3 on 6.
+        /// </summary>
+        public enum Mod { PvP = 1, PvE = 2, EvP = 3, EvE = 4 }
 
         static Stale()
         {
@@ -74,6 +78,11 @@ namespace Mancala
         public static double OdchyleniaKuli;
         public static double MinimalnaOdlegloscOdKrawedzi;
         public static double PredkoscRuchu;
+
+        /// <summary>
+        /// Slots of Grafika.Podloze: the base colour and its 75% shade.
+        /// </summary>
+        public enum Rodzaj_Podloza { Zewnetrzne = 0, Cien = 1 }
 
 		/// <summary>
 		/// Reads Program.Okno, so this class must not be touched before the main window exists.
