@@ -120,6 +120,7 @@ namespace Mancala {
         }
         protected override void Dispose(bool disposing) {
             base.Dispose(disposing); Tlo.Dispose(); Ekran.Dispose();
+            RuchKomputera.Dispose(); if (RozpocznijRuchemKomputera!=null) { RozpocznijRuchemKomputera.Dispose(); }
             foreach (Pojemnik n in Pojemniki) { n.Ekran.Dispose(); }
             foreach (Pojemnik n in PojemnikiZPunktami) { n.Ekran.Dispose(); }
          }

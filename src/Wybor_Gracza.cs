@@ -67,7 +67,7 @@ namespace Mancala
             if (new Rectangle(MiejsceZdjecia.X, MiejsceZdjecia.Y, 70 * Width / 200, 80 * Height / 125).Contains(e.X, e.Y))
                 Stale.Komputer[Gracz] = !Stale.Komputer[Gracz];
             else if (e.X > 10 * Width / 200 && e.X < 190 * Width / 200 && e.Y > 95 * Height / 125 && e.Y < 120 * Height / 125)
-                Stale.Sila[Gracz] = (e.X - 10 * Width / 200) * 6 / (180 * Width / 200) + 1;
+                Stale.Sila[Gracz] = (e.X - 10 * Width / 200) * 7 / (180 * Width / 200) + 1;
             // Repaints the bitmap before Invalidate, because OnPaint only copies Ekran.
             Przerysuj();
             Invalidate();
