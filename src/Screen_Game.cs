@@ -425,9 +425,7 @@ namespace Mancala {
                 if (!Koniec) {//Zmienia gracza,tylko jeżeli nie pojawił się koniec gry
                     Gracz=(Gracz+1)%2;
                     PrzerysujGracza();Update();
-                    // Here the computer's reply is played by a direct call instead of the timer,
-                    // so chained computer turns nest inside this call.
-                    if (Stale.Komputer[Gracz]) { WykonajAnimacjeRuchu(new StanGry(this).NajlepszyRuch(Stale.Sila[Gracz])); return; }
+                    if (Stale.Komputer[Gracz]) { RuchKomputera.Enabled=true; }
                 }
             }
             else {//Jeżeli zepchnięto kulę zagrać jeszcze raz
