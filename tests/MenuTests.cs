@@ -94,6 +94,7 @@ namespace Mancala.Tests
             Assert.True(Srodek.R > Srodek.B, Srodek.ToString());
 
             Pomoc.Klik(G, 340 * G.Width / 480, Y);
+            Assert.Equal(2, G.Wybrany);
             Pomoc.Klik(G, H.Left + H.Width / 2, H.Top + 1);
             int Odcien2 = ((H.Width / 2) * 360) / H.Width;
             Assert.Equal(Grafika.ColorFromHSV(Odcien2, 0.5, 0.8), Grafika.Podloze[1][0]);
