@@ -34,12 +34,12 @@ namespace Mancala
         }
 
         /// <summary>
-        /// A click does nothing unless Demo is set or PozostaloUruchomien is above zero; in Demo
-        /// mode each click decrements the counter, with no lower bound enforced here.
+        /// The full version always opens the rules; the demo only while PozostaloUruchomien is above
+        /// zero, and each such click counts it down.
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (Stale.Demo || Stale.PozostaloUruchomien > 0)
+            if (!Stale.Demo || Stale.PozostaloUruchomien > 0)
             {
                 if(Stale.Demo)
                 { Stale.PozostaloUruchomien--; }

@@ -9,13 +9,18 @@ namespace Mancala.Tests
     public class MenuTests
     {
         [Fact]
-        public void NewGameOpensTheRulesOverTheMenuAndCountsARunDown()
+        public void NewGameOpensTheRulesAndCountsARunDownUntilNoneAreLeft()
         {
             OknoGlowne O = Pomoc.Start();
             Pomoc.Klik(O.S_MainMenu.B_NewGame, 1, 1);
             Assert.Same(O.S_Rules, O.Controls[0]);
             Assert.Contains(O.S_MainMenu, O.Controls.Cast<Control>());
             Assert.Equal(9, Stale.PozostaloUruchomien);
+            O.S_Rules.Dispose();
+            Stale.PozostaloUruchomien = 0;
+            Pomoc.Klik(O.S_MainMenu.B_NewGame, 1, 1);
+            Assert.Same(O.S_MainMenu, O.Controls[0]);
+            Assert.Equal(0, Stale.PozostaloUruchomien);
         }
 
         [Fact]
