@@ -36,8 +36,10 @@ namespace Mancala
 
             // Draws into the parent's shared bitmap, not the control; call this before the control
             // paints or the face will be missing.
-            Grafika.RysujPrzycisk(Graphics.FromImage(Buf), this.Bounds, Color.FromArgb(192, 192, 0), true, false);
-            Graphics.FromImage(Buf).DrawString("Done", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), new SolidBrush(Color.Black), this.Bounds, Grafika.SfCenter);
+            Graphics G = Graphics.FromImage(Buf);
+            Grafika.RysujPrzycisk(G, this.Bounds, Color.FromArgb(192, 192, 0), true, false);
+            using (Font Czcionka = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold)) G.DrawString("Done", Czcionka, Brushes.Black, this.Bounds, Grafika.SfCenter);
+            G.Dispose();
         }
 
         /// <summary>

@@ -32,8 +32,10 @@ namespace Mancala
         {
             Bitmap Buf = ((Screen_MainMenu)this.Parent).Ekran;
 
-            Grafika.RysujPrzycisk(Graphics.FromImage(Buf), this.Bounds, Color.FromArgb(192, 192, 0), true, false);
-            Graphics.FromImage(Buf).DrawString("Graphics", new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold), new SolidBrush(Color.Black), this.Bounds, Grafika.SfCenter);
+            Graphics G = Graphics.FromImage(Buf);
+            Grafika.RysujPrzycisk(G, this.Bounds, Color.FromArgb(192, 192, 0), true, false);
+            using (Font Czcionka = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold)) G.DrawString("Graphics", Czcionka, Brushes.Black, this.Bounds, Grafika.SfCenter);
+            G.Dispose();
         }
 
         /// <summary>

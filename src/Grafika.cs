@@ -106,32 +106,34 @@ namespace Mancala
             // With 0.5, the first pass ramps brightness from 50% to 100% of KolorKuli, e.g. R=200
             // runs 100 to 200.
             double WspolczynnikSrDostetnia = 0.5d;
+            Graphics G = Graphics.FromImage(Kula);
 
             // Each ellipse shifts up and left by up to a third of the diameter, building a
             // highlight towards the top-left.
             for (int i = 0; i <= 20; i++)
             {
-                Graphics.FromImage(Kula).FillEllipse(
+                using (SolidBrush Pedzel =
                     new SolidBrush(Color.FromArgb((int)(KolorKuli.R * (1.00 - WspolczynnikSrDostetnia + WspolczynnikSrDostetnia * i / 20.0)),
                                                   (int)(KolorKuli.G * (1.00 - WspolczynnikSrDostetnia + WspolczynnikSrDostetnia * i / 20.0)),
-                                                  (int)(KolorKuli.B * (1.00 - WspolczynnikSrDostetnia + WspolczynnikSrDostetnia * i / 20.0)))),
-                    new Rectangle((int)(-(i / 20.0) * Stale_Graficzne.SrednicaKuli / 3), (int)(-(i / 20.0) * Stale_Graficzne.SrednicaKuli / 3), (int)Stale_Graficzne.SrednicaKuli, (int)Stale_Graficzne.SrednicaKuli));
+                                                  (int)(KolorKuli.B * (1.00 - WspolczynnikSrDostetnia + WspolczynnikSrDostetnia * i / 20.0)))))
+                    G.FillEllipse(Pedzel, new Rectangle((int)(-(i / 20.0) * Stale_Graficzne.SrednicaKuli / 3), (int)(-(i / 20.0) * Stale_Graficzne.SrednicaKuli / 3), (int)Stale_Graficzne.SrednicaKuli, (int)Stale_Graficzne.SrednicaKuli));
             }
 
             // Second pass moves past that offset and blends from KolorKuli towards white, at i=20
             // halfway, e.g. R=200 gives 227.
             for (int i = 0; i <= 20; i++)
             {
-                Graphics.FromImage(Kula).FillEllipse(
+                using (SolidBrush Pedzel =
                     new SolidBrush(Color.FromArgb((int)(255.00 - (255 - KolorKuli.R) * (1.00 - WspolczynnikSrDostetnia + WspolczynnikSrDostetnia * (20 - i) / 20.0)),
                                                   (int)(255.00 - (255 - KolorKuli.G) * (1.00 - WspolczynnikSrDostetnia + WspolczynnikSrDostetnia * (20 - i) / 20.0)),
-                                                  (int)(255.00 - (255 - KolorKuli.B) * (1.00 - WspolczynnikSrDostetnia + WspolczynnikSrDostetnia * (20 - i) / 20.0)))),
-                    new Rectangle((int)(-((i + 20) / 20.0) * Stale_Graficzne.SrednicaKuli / 3), (int)(-((20 + i) / 20.0) * Stale_Graficzne.SrednicaKuli / 3), (int)Stale_Graficzne.SrednicaKuli, (int)Stale_Graficzne.SrednicaKuli));
+                                                  (int)(255.00 - (255 - KolorKuli.B) * (1.00 - WspolczynnikSrDostetnia + WspolczynnikSrDostetnia * (20 - i) / 20.0)))))
+                    G.FillEllipse(Pedzel, new Rectangle((int)(-((i + 20) / 20.0) * Stale_Graficzne.SrednicaKuli / 3), (int)(-((20 + i) / 20.0) * Stale_Graficzne.SrednicaKuli / 3), (int)Stale_Graficzne.SrednicaKuli, (int)Stale_Graficzne.SrednicaKuli));
             }
 
             // Blue pixels become transparent, so the shaded image shows only inside the disc and
             // stays green outside, which Kula.Rysuj then keys out.
-            Graphics.FromImage(Kula).DrawImage(Forma, new Rectangle(0, 0, (int)Stale_Graficzne.SrednicaKuli + 1, (int)Stale_Graficzne.SrednicaKuli + 1), 0, 0, (int)Stale_Graficzne.SrednicaKuli + 1, (int)Stale_Graficzne.SrednicaKuli + 1, GraphicsUnit.Pixel, TransparentBlue);
+            G.DrawImage(Forma, new Rectangle(0, 0, (int)Stale_Graficzne.SrednicaKuli + 1, (int)Stale_Graficzne.SrednicaKuli + 1), 0, 0, (int)Stale_Graficzne.SrednicaKuli + 1, (int)Stale_Graficzne.SrednicaKuli + 1, GraphicsUnit.Pixel, TransparentBlue);
+            G.Dispose();
         }
 
 
@@ -216,7 +218,7 @@ namespace Mancala
 
             // Whole rectangle starts dark; the polygon then lights the top and left edges, leaving
             // bottom and right dark.
-            G.FillRectangle(new SolidBrush(KolorCiemny), R);
+            using (SolidBrush Pedzel = new SolidBrush(KolorCiemny)) G.FillRectangle(Pedzel, R);
 
             Point[] XXX = new Point[5];
             XXX[0] = new Point(R.Left, R.Top);
@@ -225,12 +227,12 @@ namespace Mancala
             XXX[3] = new Point(R.Right - OdlegloscCienia, R.Top + OdlegloscCienia);
             XXX[4] = new Point(R.Right, R.Top);
 
-            G.FillPolygon(new SolidBrush(KolorJasny), XXX);
-            G.FillRectangle(new SolidBrush(KolorCentrum), new Rectangle(R.Left + OdlegloscCienia, R.Top + OdlegloscCienia, R.Width - 2 * OdlegloscCienia, R.Height - 2 * OdlegloscCienia));
+            using (SolidBrush Pedzel = new SolidBrush(KolorJasny)) G.FillPolygon(Pedzel, XXX);
+            using (SolidBrush Pedzel = new SolidBrush(KolorCentrum)) G.FillRectangle(Pedzel, new Rectangle(R.Left + OdlegloscCienia, R.Top + OdlegloscCienia, R.Width - 2 * OdlegloscCienia, R.Height - 2 * OdlegloscCienia));
 
             if (Obwodki)
             {
-                G.DrawRectangle(new Pen(Color.Black), new Rectangle(R.Left, R.Top, R.Width, R.Height));
+                G.DrawRectangle(Pens.Black, new Rectangle(R.Left, R.Top, R.Width, R.Height));
             }
         }
     }

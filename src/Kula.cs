@@ -51,11 +51,11 @@ namespace Mancala
             //Wyświetlenie Tła - Cienia
             if (Gracz == 0)
             {
-                G.FillEllipse(new SolidBrush(Grafika.Podloze[0][1]), new Rectangle((int)(this.X - Stale_Graficzne.SrednicaKuli / 2.00d + Stale_Graficzne.OdlegloscCienia / 2.00d - WspX), (int)(this.Y - Stale_Graficzne.SrednicaKuli / 2.00d + Stale_Graficzne.OdlegloscCienia / 2.00d - WspY), (int)Stale_Graficzne.SrednicaKuli, (int)Stale_Graficzne.SrednicaKuli));
+                using (SolidBrush Pedzel = new SolidBrush(Grafika.Podloze[0][1])) G.FillEllipse(Pedzel, new Rectangle((int)(this.X - Stale_Graficzne.SrednicaKuli / 2.00d + Stale_Graficzne.OdlegloscCienia / 2.00d - WspX), (int)(this.Y - Stale_Graficzne.SrednicaKuli / 2.00d + Stale_Graficzne.OdlegloscCienia / 2.00d - WspY), (int)Stale_Graficzne.SrednicaKuli, (int)Stale_Graficzne.SrednicaKuli));
             }
             else
             {
-                G.FillEllipse(new SolidBrush(Grafika.Podloze[1][1]), new Rectangle((int)(this.X - Stale_Graficzne.SrednicaKuli / 2.00d + Stale_Graficzne.OdlegloscCienia / 2.00d - WspX), (int)(this.Y - Stale_Graficzne.SrednicaKuli / 2.00d + Stale_Graficzne.OdlegloscCienia / 2.00d - WspY), (int)Stale_Graficzne.SrednicaKuli, (int)Stale_Graficzne.SrednicaKuli));
+                using (SolidBrush Pedzel = new SolidBrush(Grafika.Podloze[1][1])) G.FillEllipse(Pedzel, new Rectangle((int)(this.X - Stale_Graficzne.SrednicaKuli / 2.00d + Stale_Graficzne.OdlegloscCienia / 2.00d - WspX), (int)(this.Y - Stale_Graficzne.SrednicaKuli / 2.00d + Stale_Graficzne.OdlegloscCienia / 2.00d - WspY), (int)Stale_Graficzne.SrednicaKuli, (int)Stale_Graficzne.SrednicaKuli));
             }
         }
     }

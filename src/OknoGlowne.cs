@@ -249,6 +249,7 @@ namespace Mancala
 			// opens the main menu.
 			if(EtapWylaczeniaPowitania == 1) {
 				this.Controls.Remove(S_Logo);
+				S_Logo.Dispose();
 
 				S_Greeting = new Screen_Greeting();
 

@@ -82,23 +82,27 @@ namespace Mancala
 		public static void RysujPojemnik(Graphics G,int Gracz,Rectangle R)
 		{
 			Bitmap Cien=new Bitmap(R.Width,R.Height);
-			Graphics.FromImage(Cien).Clear(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne]);
+			Graphics GCien=Graphics.FromImage(Cien);
+			GCien.Clear(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne]);
 			Bitmap Transparent=new Bitmap(R.Width,R.Height);
-			Graphics.FromImage(Transparent).Clear(Color.FromArgb(0,255,0));
-			Graphics.FromImage(Transparent).FillEllipse(new SolidBrush(Color.FromArgb(0,0,255)),new Rectangle(0,0,R.Width-1,R.Height-1));
-				Graphics.FromImage(Cien).FillEllipse(new SolidBrush(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien]),new Rectangle(0,0,R.Width,R.Height));
+			Graphics GTransparent=Graphics.FromImage(Transparent);
+			GTransparent.Clear(Color.FromArgb(0,255,0));
+			using(SolidBrush Pedzel=new SolidBrush(Color.FromArgb(0,0,255))) GTransparent.FillEllipse(Pedzel,new Rectangle(0,0,R.Width-1,R.Height-1));
+				using(SolidBrush Pedzel=new SolidBrush(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien])) GCien.FillEllipse(Pedzel,new Rectangle(0,0,R.Width,R.Height));
 				// The middle ring is the per-channel average of the shadow and outer colours. For
 				// example, R values 100 and 200 give 150, so the shadow fades over OdlegloscCienia
 				// pixels.
-				Graphics.FromImage(Cien).FillEllipse(new SolidBrush(Color.FromArgb((Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].R+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].R)/2,(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].G+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].G)/2,(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].B+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].B)/2)),new Rectangle((int)(Stale_Graficzne.OdlegloscCienia/2),(int)(Stale_Graficzne.OdlegloscCienia/2),R.Width,R.Height));
-				Graphics.FromImage(Cien).FillEllipse(new SolidBrush(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne]),new Rectangle((int)Stale_Graficzne.OdlegloscCienia,(int)Stale_Graficzne.OdlegloscCienia,R.Width,R.Height));
+				using(SolidBrush Pedzel=new SolidBrush(Color.FromArgb((Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].R+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].R)/2,(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].G+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].G)/2,(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].B+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].B)/2))) GCien.FillEllipse(Pedzel,new Rectangle((int)(Stale_Graficzne.OdlegloscCienia/2),(int)(Stale_Graficzne.OdlegloscCienia/2),R.Width,R.Height));
+				using(SolidBrush Pedzel=new SolidBrush(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne])) GCien.FillEllipse(Pedzel,new Rectangle((int)Stale_Graficzne.OdlegloscCienia,(int)Stale_Graficzne.OdlegloscCienia,R.Width,R.Height));
 			// Inside the pit the blue ellipse should be removed by Grafika.TransparentBlue,
 			// leaving the shaded pit. The green corners stay on Cien so that line 85 can key them
 			// out with Grafika.TransparentGreen. Swapping the two key colours would show the
 			// square corners.
-			Graphics.FromImage(Cien).DrawImage(Transparent,new Rectangle(0,0,R.Width,R.Height),0,0,R.Width,R.Height,GraphicsUnit.Pixel,Grafika.TransparentBlue);
-			Graphics.FromImage(Cien).DrawEllipse(new Pen(Color.Black),new Rectangle(0,0,R.Width-1,R.Height-1));
+			GCien.DrawImage(Transparent,new Rectangle(0,0,R.Width,R.Height),0,0,R.Width,R.Height,GraphicsUnit.Pixel,Grafika.TransparentBlue);
+			GCien.DrawEllipse(Pens.Black,new Rectangle(0,0,R.Width-1,R.Height-1));
 			G.DrawImage(Cien,new Rectangle(R.Left,R.Top,R.Width,R.Height),0,0,R.Width,R.Height,GraphicsUnit.Pixel,Grafika.TransparentGreen);
+			GTransparent.Dispose();
+			GCien.Dispose();
 			Transparent.Dispose();
 			Cien.Dispose();
 		}

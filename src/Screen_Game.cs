@@ -160,7 +160,7 @@ namespace Mancala {
             Graphics.FromImage(Tlo).DrawString("Exit",new Font(System.Drawing.FontFamily.GenericSerif,10,System.Drawing.FontStyle.Regular),new SolidBrush(Color.Black),new RectangleF(0,(640-40)*Height/640,80*Width/480,40*Height/640),Grafika.SfCenter);
         }
         public void Przerysuj(Pojemnik P) {
-            P.Przerysuj();P.Rysuj(Graphics.FromImage(Tlo));Invalidate(P.Obszar);
+            Graphics G=Graphics.FromImage(Tlo); P.Przerysuj();P.Rysuj(G);G.Dispose();Invalidate(P.Obszar);
         }
         public void PrzerysujGracza() {
             Rectangle R=new Rectangle(220*Width/480,(640-40)*Height/640,40*Width/480,40*Height/640);
@@ -172,9 +172,9 @@ namespace Mancala {
         protected override void OnPaint(PaintEventArgs e) {
             // The frame is composed in Ekran first, then copied in one draw call so the moving
             // ball does not flicker.
-            Graphics.FromImage(Ekran).DrawImage(Tlo,0,0);
-            if (RuchomaKulaX>0 && RuchomaKulaY>0) { Graphics.FromImage(Ekran).DrawImage(Grafika.Kula,new Rectangle((int)(RuchomaKulaX-Stale_Graficzne.SrednicaKuli/2),(int)(RuchomaKulaY-Stale_Graficzne.SrednicaKuli/2),(int)(Stale_Graficzne.SrednicaKuli)+1,(int)(Stale_Graficzne.SrednicaKuli)+1),0,0,(int)(Stale_Graficzne.SrednicaKuli)+1,(int)(Stale_Graficzne.SrednicaKuli)+1,GraphicsUnit.Pixel,Grafika.TransparentGreen); }
-            e.Graphics.DrawImage(Ekran,0,0);
+            Graphics G=Graphics.FromImage(Ekran); G.DrawImage(Tlo,0,0);
+            if (RuchomaKulaX>0 && RuchomaKulaY>0) { G.DrawImage(Grafika.Kula,new Rectangle((int)(RuchomaKulaX-Stale_Graficzne.SrednicaKuli/2),(int)(RuchomaKulaY-Stale_Graficzne.SrednicaKuli/2),(int)(Stale_Graficzne.SrednicaKuli)+1,(int)(Stale_Graficzne.SrednicaKuli)+1),0,0,(int)(Stale_Graficzne.SrednicaKuli)+1,(int)(Stale_Graficzne.SrednicaKuli)+1,GraphicsUnit.Pixel,Grafika.TransparentGreen); }
+            e.Graphics.DrawImage(Ekran,0,0); G.Dispose();
         }
         protected override void OnMouseDown(MouseEventArgs e) {
             if (new Rectangle(0,(640-40)*Height/640,80*Width/480,40*Height/640).Contains(e.X,e.Y)) {
@@ -184,7 +184,7 @@ namespace Mancala {
                 Program.Okno.S_MainMenu.B_Graphics.Przerysuj();
                 Program.Okno.S_MainMenu.B_Quit.Przerysuj();
             }
-            if (!Koniec) {
+            if (!Koniec && !Stale.Komputer[Gracz]) {
                 int i;
                 for (i=0;i<LiczbaPojemnikow;i++) {
                     if (Pojemniki[i].Obszar.Contains(e.X,e.Y) && Pojemniki[i].Gracz==Gracz && Pojemniki[i].Kule.Count>0) {
@@ -512,6 +512,7 @@ namespace Mancala {
                     }
                     Koniec=true;
                 }
+                else if (GXn==0 && CXn==0) { Koniec=true; }
             }
             //Sprawdzenie czy nie wygra jeden z graczy
             if (PojemnikiZPunktami[0].Kule.Count>LiczbaWszystkichKul/2 || PojemnikiZPunktami[1].Kule.Count>LiczbaWszystkichKul/2) { Koniec=true; }
@@ -617,6 +618,7 @@ namespace Mancala {
                     }
                     Koniec=true;
                 }
+                else if (GXn==0 && CXn==0) { Koniec=true; }
             }
             //Sprawdzenie czy nie wygra jeden z graczy
             if (PojemnikiZPunktami[0].Kule.Count>LiczbaWszystkichKul/2 || PojemnikiZPunktami[1].Kule.Count>LiczbaWszystkichKul/2) { Koniec=true; }

@@ -149,73 +149,80 @@ namespace Mancala
 		/// </summary>
 		public void Przerysuj()
         {
-            Graphics.FromImage(Ekran).Clear(Grafika.KolorTla);
+            Graphics G = Graphics.FromImage(Ekran);
+            SolidBrush Pedzel0 = new SolidBrush(Grafika.Podloze[0][0]), Pedzel1 = new SolidBrush(Grafika.Podloze[1][0]), PedzelKuli = new SolidBrush(Grafika.KolorKuli);
+            Pen Pioro = new Pen(Color.Black), PioroGrube = new Pen(Color.Black, 3), Znacznik = new Pen(Color.Black, 3);
+            G.Clear(Grafika.KolorTla);
 
-			Graphics.FromImage(Ekran).FillRectangle(new SolidBrush(Grafika.Podloze[0][0]), new Rectangle(( 45 * Width) / 480, ( 20 * Height) / 640, (195 * Width) / 480, (120 * Height) / 640));
-			Graphics.FromImage(Ekran).FillRectangle(new SolidBrush(Grafika.Podloze[1][0]), new Rectangle((240 * Width) / 480, ( 20 * Height) / 640, (195 * Width) / 480, (120 * Height) / 640));
+			G.FillRectangle(Pedzel0, new Rectangle(( 45 * Width) / 480, ( 20 * Height) / 640, (195 * Width) / 480, (120 * Height) / 640));
+			G.FillRectangle(Pedzel1, new Rectangle((240 * Width) / 480, ( 20 * Height) / 640, (195 * Width) / 480, (120 * Height) / 640));
 
-			Pojemniki[0].Rysuj(Graphics.FromImage(Ekran));
-			Pojemniki[1].Rysuj(Graphics.FromImage(Ekran));
+			Pojemniki[0].Rysuj(G);
+			Pojemniki[1].Rysuj(G);
 
-			Graphics.FromImage(Ekran).DrawImage(Panel_H, Obszar_Panel_H, new Rectangle(0, 0, 100, 1), GraphicsUnit.Pixel);
-			Graphics.FromImage(Ekran).DrawImage(Panel_SV, Obszar_Panel_SV, new Rectangle(0, 0, 20, 20), GraphicsUnit.Pixel);
+			G.DrawImage(Panel_H, Obszar_Panel_H, new Rectangle(0, 0, 100, 1), GraphicsUnit.Pixel);
+			G.DrawImage(Panel_SV, Obszar_Panel_SV, new Rectangle(0, 0, 20, 20), GraphicsUnit.Pixel);
 
 			if (Wybrany == 0)
 			{
 				// The marker uses the opposite hue (H+180 mod 360) so it stands out against the
 				// strip; hue 300 gives a marker at hue 120.
 				Color kolor = Grafika.ColorFromHSV((Grafika.KolorPodloza1_H + 180) % 360, 1.0, 1.0);
+				Znacznik.Color = kolor;
 				// Hue 180 on a 300-pixel-wide strip puts the marker 150 pixels from its left edge.
 				int Pozycja = Obszar_Panel_H.Left + (int)((Grafika.KolorPodloza1_H * Obszar_Panel_H.Width) / 360.0);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Pozycja, Obszar_Panel_H.Top, Pozycja, Obszar_Panel_H.Bottom);
+				G.DrawLine(Znacznik, Pozycja, Obszar_Panel_H.Top, Pozycja, Obszar_Panel_H.Bottom);
 
 				// Saturation and value are inverted (1 - S, 1 - V) because the panel puts full
 				// saturation and value at the left and top.
 				int Pozycja2 = Obszar_Panel_SV.Left + (int)((1 - Grafika.KolorPodloza1_S) * Obszar_Panel_SV.Width);
 				int Pozycja3 = Obszar_Panel_SV.Top + (int)((1 - Grafika.KolorPodloza1_V) * Obszar_Panel_SV.Height);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Pozycja2, Obszar_Panel_SV.Top, Pozycja2, Obszar_Panel_SV.Bottom);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Obszar_Panel_SV.Left, Pozycja3, Obszar_Panel_SV.Right, Pozycja3);
+				G.DrawLine(Znacznik, Pozycja2, Obszar_Panel_SV.Top, Pozycja2, Obszar_Panel_SV.Bottom);
+				G.DrawLine(Znacznik, Obszar_Panel_SV.Left, Pozycja3, Obszar_Panel_SV.Right, Pozycja3);
 			}
 			else if (Wybrany == 1)
 			{
 				Color kolor = Grafika.ColorFromHSV((Grafika.KolorKuli_H + 180) % 360, 1.0, 1.0);
+				Znacznik.Color = kolor;
 				int Pozycja = Obszar_Panel_H.Left + (int)((Grafika.KolorKuli_H * Obszar_Panel_H.Width) / 360.0);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Pozycja, Obszar_Panel_H.Top, Pozycja, Obszar_Panel_H.Bottom);
+				G.DrawLine(Znacznik, Pozycja, Obszar_Panel_H.Top, Pozycja, Obszar_Panel_H.Bottom);
 
 				int Pozycja2 = Obszar_Panel_SV.Left + (int)((1 - Grafika.KolorKuli_S) * Obszar_Panel_SV.Width);
 				int Pozycja3 = Obszar_Panel_SV.Top + (int)((1 - Grafika.KolorKuli_V) * Obszar_Panel_SV.Height);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Pozycja2, Obszar_Panel_SV.Top, Pozycja2, Obszar_Panel_SV.Bottom);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Obszar_Panel_SV.Left, Pozycja3, Obszar_Panel_SV.Right, Pozycja3);
+				G.DrawLine(Znacznik, Pozycja2, Obszar_Panel_SV.Top, Pozycja2, Obszar_Panel_SV.Bottom);
+				G.DrawLine(Znacznik, Obszar_Panel_SV.Left, Pozycja3, Obszar_Panel_SV.Right, Pozycja3);
 			}
 			else if (Wybrany == 2)
 			{
 				Color kolor = Grafika.ColorFromHSV((Grafika.KolorPodloza2_H + 180) % 360, 1.0, 1.0);
+				Znacznik.Color = kolor;
 				int Pozycja = Obszar_Panel_H.Left + (int)((Grafika.KolorPodloza2_H * Obszar_Panel_H.Width) / 360.0);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Pozycja, Obszar_Panel_H.Top, Pozycja, Obszar_Panel_H.Bottom);
+				G.DrawLine(Znacznik, Pozycja, Obszar_Panel_H.Top, Pozycja, Obszar_Panel_H.Bottom);
 
 				int Pozycja2 = Obszar_Panel_SV.Left + (int)((1 - Grafika.KolorPodloza2_S) * Obszar_Panel_SV.Width);
 				int Pozycja3 = Obszar_Panel_SV.Top + (int)((1 - Grafika.KolorPodloza2_V) * Obszar_Panel_SV.Height);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Pozycja2, Obszar_Panel_SV.Top, Pozycja2, Obszar_Panel_SV.Bottom);
-				Graphics.FromImage(Ekran).DrawLine(new Pen(kolor, 3), Obszar_Panel_SV.Left, Pozycja3, Obszar_Panel_SV.Right, Pozycja3);
+				G.DrawLine(Znacznik, Pozycja2, Obszar_Panel_SV.Top, Pozycja2, Obszar_Panel_SV.Bottom);
+				G.DrawLine(Znacznik, Obszar_Panel_SV.Left, Pozycja3, Obszar_Panel_SV.Right, Pozycja3);
 			}
 
 			// The three swatches show the current colours; the chosen one gets a 3-pixel border.
-			Graphics.FromImage(Ekran).FillRectangle(new SolidBrush(Grafika.Podloze[0][0]), new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
-			Graphics.FromImage(Ekran).FillRectangle(new SolidBrush(Grafika.KolorKuli), new Rectangle( (190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
-			Graphics.FromImage(Ekran).FillRectangle(new SolidBrush(Grafika.Podloze[1][0]), new Rectangle( (290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+			G.FillRectangle(Pedzel0, new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+			G.FillRectangle(PedzelKuli, new Rectangle( (190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+			G.FillRectangle(Pedzel1, new Rectangle( (290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 
 			if (Wybrany == 0)
-				Graphics.FromImage(Ekran).DrawRectangle(new Pen(Color.Black, 3), new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+				G.DrawRectangle(PioroGrube, new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			else
-				Graphics.FromImage(Ekran).DrawRectangle(new Pen(Color.Black)   , new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+				G.DrawRectangle(Pioro, new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			if (Wybrany == 1)
-				Graphics.FromImage(Ekran).DrawRectangle(new Pen(Color.Black, 3), new Rectangle((190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+				G.DrawRectangle(PioroGrube, new Rectangle((190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			else
-				Graphics.FromImage(Ekran).DrawRectangle(new Pen(Color.Black)   , new Rectangle((190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+				G.DrawRectangle(Pioro, new Rectangle((190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			if (Wybrany == 2)
-				Graphics.FromImage(Ekran).DrawRectangle(new Pen(Color.Black, 3), new Rectangle((290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+				G.DrawRectangle(PioroGrube, new Rectangle((290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			else
-				Graphics.FromImage(Ekran).DrawRectangle(new Pen(Color.Black)   , new Rectangle((290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+				G.DrawRectangle(Pioro, new Rectangle((290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+			G.Dispose(); Pedzel0.Dispose(); Pedzel1.Dispose(); PedzelKuli.Dispose(); Pioro.Dispose(); PioroGrube.Dispose(); Znacznik.Dispose();
 		}
 
 		/// <summary>

@@ -75,10 +75,10 @@ namespace Mancala
         protected override void OnMouseDown(MouseEventArgs e)
         {
             // Row index from the click height, with rows starting at y 60: at 480x640 a click at y
-            // 145 gives (145-60)/40 = 2. Clicks above y 60 give a negative or zero-truncated
-            // value; y 30 becomes 0 through truncation toward zero.
+            // 145 gives (145-60)/40 = 2. Clicks above y 60 are left out, since truncation toward
+            // zero would give row 0 for y 30.
             int i = (e.Y - 60 * Height / 640) / (40 * Height / 640);
-            if (i >= 0 && i < Stale.Rules.Count)
+            if (e.Y >= 60 * Height / 640 && i < Stale.Rules.Count)
             {
                 Stale.SelectedRules = i;
                 Przerysuj();
