@@ -151,7 +151,7 @@ namespace Mancala
         {
             Graphics G = Graphics.FromImage(Ekran);
             SolidBrush Pedzel0 = new SolidBrush(Grafika.Podloze[0][0]), Pedzel1 = new SolidBrush(Grafika.Podloze[1][0]), PedzelKuli = new SolidBrush(Grafika.KolorKuli);
-            Pen Pioro = new Pen(Color.Black), PioroGrube = new Pen(Color.Black, 3), Znacznik = new Pen(Color.Black, 3);
+            Pen PioroGrube = new Pen(Color.Black, 3), Znacznik = new Pen(Color.Black, 3);
             G.Clear(Grafika.KolorTla);
 
 			G.FillRectangle(Pedzel0, new Rectangle(( 45 * Width) / 480, ( 20 * Height) / 640, (195 * Width) / 480, (120 * Height) / 640));
@@ -213,16 +213,16 @@ namespace Mancala
 			if (Wybrany == 0)
 				G.DrawRectangle(PioroGrube, new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			else
-				G.DrawRectangle(Pioro, new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+				G.DrawRectangle(Pens.Black, new Rectangle( (90 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			if (Wybrany == 1)
 				G.DrawRectangle(PioroGrube, new Rectangle((190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			else
-				G.DrawRectangle(Pioro, new Rectangle((190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+				G.DrawRectangle(Pens.Black, new Rectangle((190 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			if (Wybrany == 2)
 				G.DrawRectangle(PioroGrube, new Rectangle((290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
 			else
-				G.DrawRectangle(Pioro, new Rectangle((290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
-			G.Dispose(); Pedzel0.Dispose(); Pedzel1.Dispose(); PedzelKuli.Dispose(); Pioro.Dispose(); PioroGrube.Dispose(); Znacznik.Dispose();
+				G.DrawRectangle(Pens.Black, new Rectangle((290 * Width) / 480, (160 * Height) / 640, (100 * Width) / 480, ( 40 * Height) / 640));
+			G.Dispose(); Pedzel0.Dispose(); Pedzel1.Dispose(); PedzelKuli.Dispose(); PioroGrube.Dispose(); Znacznik.Dispose();
 		}
 
 		/// <summary>
