@@ -96,7 +96,7 @@ namespace Mancala
 			// Keeps a stone's centre at least its radius plus its largest offset from an edge: 10
 			// + 0.25*5 = 11.25 at width 480.
 			MinimalnaOdlegloscOdKrawedzi = (SrednicaKuli / 2.0) + (OdchyleniaKuli * OdlegloscMiedzyPunktami);
-			PredkoscRuchu = 20 * Program.Okno.Width / 480; ;
+			PredkoscRuchu = 20 * Program.Okno.Width / 480;
 		}
     
     }

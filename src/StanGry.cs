@@ -413,7 +413,6 @@ namespace Mancala
                     else if (w == max)
                         Najlepsze.Add(i);
                 }
-                var Gra = Program.Okno.S_Game;
             }
             // Picks at random among equally scored moves. This throws if no legal move exists,
             // because Najlepsze is then empty.
