@@ -220,14 +220,14 @@ namespace Mancala
             // bottom and right dark.
             using (SolidBrush Pedzel = new SolidBrush(KolorCiemny)) G.FillRectangle(Pedzel, R);
 
-            Point[] XXX = new Point[5];
-            XXX[0] = new Point(R.Left, R.Top);
-            XXX[1] = new Point(R.Left, R.Bottom);
-            XXX[2] = new Point(R.Left + OdlegloscCienia, R.Bottom - OdlegloscCienia);
-            XXX[3] = new Point(R.Right - OdlegloscCienia, R.Top + OdlegloscCienia);
-            XXX[4] = new Point(R.Right, R.Top);
+            Point[] JasneKrawedzie = new Point[5];
+            JasneKrawedzie[0] = new Point(R.Left, R.Top);
+            JasneKrawedzie[1] = new Point(R.Left, R.Bottom);
+            JasneKrawedzie[2] = new Point(R.Left + OdlegloscCienia, R.Bottom - OdlegloscCienia);
+            JasneKrawedzie[3] = new Point(R.Right - OdlegloscCienia, R.Top + OdlegloscCienia);
+            JasneKrawedzie[4] = new Point(R.Right, R.Top);
 
-            using (SolidBrush Pedzel = new SolidBrush(KolorJasny)) G.FillPolygon(Pedzel, XXX);
+            using (SolidBrush Pedzel = new SolidBrush(KolorJasny)) G.FillPolygon(Pedzel, JasneKrawedzie);
             using (SolidBrush Pedzel = new SolidBrush(KolorCentrum)) G.FillRectangle(Pedzel, new Rectangle(R.Left + OdlegloscCienia, R.Top + OdlegloscCienia, R.Width - 2 * OdlegloscCienia, R.Height - 2 * OdlegloscCienia));
 
             if (Obwodki)

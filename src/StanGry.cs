@@ -127,14 +127,14 @@ namespace Mancala
                 // on its own half.
                 if (JuzBylo())
                 {
-                    int num = 0;
-                    for (int j = 0; j < LiczbaPojemnikow / 2; j++) num += Position.Pojemniki[j];
+                    int u = 0;
+                    for (int j = 0; j < LiczbaPojemnikow / 2; j++) u += Position.Pojemniki[j];
 
-                    int num2 = 0;
-                    for (int j = LiczbaPojemnikow / 2; j < LiczbaPojemnikow; j++) num2 += Position.Pojemniki[j];
+                    int u2 = 0;
+                    for (int j = LiczbaPojemnikow / 2; j < LiczbaPojemnikow; j++) u2 += Position.Pojemniki[j];
 
-                    Position.Punkty[0] += num;
-                    Position.Punkty[1] += num2;
+                    Position.Punkty[0] += u;
+                    Position.Punkty[1] += u2;
                     Koniec = true;
                 }
             }
