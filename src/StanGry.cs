@@ -55,11 +55,11 @@ namespace Mancala
 
         public bool JuzBylo()
         {
-            bool blo = false;
+            bool Bylo = false;
             foreach (Pozycja p in History)
                 if (Pozycja.Rowne(Position, p))
-                    blo = true;
-            return blo;
+                    Bylo = true;
+            return Bylo;
         }
 
         public void Rusz_Warri(int n) //pojemnik gracza
@@ -102,11 +102,11 @@ namespace Mancala
                 if (sum == 0)
                 {
                     OstatnioOproznionoWszystkie = true;
-                    bool blo = false;
+                    bool MozeRuszyc = false;
                     for (int i = 0; i < LiczbaPojemnikow / 2; i++)
                         if (MoznaRuszyc_Warri(LiczbaPojemnikow / 2 * (1 - n / (LiczbaPojemnikow / 2)) + i))
-                            blo = true;
-                    if (blo == false)
+                            MozeRuszyc = true;
+                    if (MozeRuszyc == false)
                     {
                         int u = 0;
                         for (int j = 0; j < LiczbaPojemnikow / 2; j++) u += Position.Pojemniki[j];
@@ -149,7 +149,7 @@ namespace Mancala
 
         public void Rusz_Mancala(int n) //pojemnik gracza
         {
-            bool blo = false;
+            bool OstatniaWPunktach = false;
 
             History.Add(new Pozycja(Position));
             int l = Position.Pojemniki[n];
@@ -164,8 +164,8 @@ namespace Mancala
                     Position.Punkty[0]++;
                     Position.Pojemniki[n]--;
                     i++;
-                    // If the store took the last stone, blo is set and the turn stays with the
-                    // mover, because the else branch at the end never flips Gracz.
+                    // If the store took the last stone, OstatniaWPunktach is set and the turn stays
+                    // with the mover, because the else branch at the end never flips Gracz.
                     if (i < l)
                     {
                         do x = (x + 1) % LiczbaPojemnikow; while (x == n);
@@ -173,7 +173,7 @@ namespace Mancala
                         Position.Pojemniki[n]--;
                     }
                     else
-                        blo = true;
+                        OstatniaWPunktach = true;
                 }
                 else if (n / (LiczbaPojemnikow / 2) == 1 && x == LiczbaPojemnikow - 1)
                 {
@@ -187,7 +187,7 @@ namespace Mancala
                         Position.Pojemniki[n]--;
                     }
                     else
-                        blo = true;
+                        OstatniaWPunktach = true;
                 }
                 else
                 {
@@ -196,7 +196,7 @@ namespace Mancala
                     Position.Pojemniki[n]--;
                 }
             }
-            if (blo == false)
+            if (OstatniaWPunktach == false)
             {
                 //przejecie kul przeciwnika
                 if (n / (LiczbaPojemnikow / 2) == x / (LiczbaPojemnikow / 2) && Position.Pojemniki[x] == 1 && Position.Pojemniki[LiczbaPojemnikow - 1 - x] != 0)
@@ -263,11 +263,11 @@ namespace Mancala
                 Position.Pojemniki[x] = 0;
             }
 
-            bool blo = false;
+            bool MozeRuszyc = false;
             for (int i = 0; i < LiczbaPojemnikow / 2; i++)
                 if (MoznaRuszyc_UneeTugaluulax(LiczbaPojemnikow / 2 * (1 - n / (LiczbaPojemnikow / 2)) + i))
-                    blo = true;
-            if (blo == false)
+                    MozeRuszyc = true;
+            if (MozeRuszyc == false)
             {
                 int u = 0;
                 for (int i = 0; i < LiczbaPojemnikow / 2; i++) u += Position.Pojemniki[i];
@@ -307,11 +307,11 @@ namespace Mancala
 
             // Any opponent pit with stones counts as a legal reply, so the same check as Unee
             // Tugaluulax is used here.
-            bool blo = false;
+            bool MozeRuszyc = false;
             for (int i = 0; i < LiczbaPojemnikow / 2; i++)
                 if (MoznaRuszyc_UneeTugaluulax(LiczbaPojemnikow / 2 * (1 - n / (LiczbaPojemnikow / 2)) + i))
-                    blo = true;
-            if (blo == false)
+                    MozeRuszyc = true;
+            if (MozeRuszyc == false)
             {
                 int u = 0;
                 for (int i = 0; i < LiczbaPojemnikow / 2; i++) u += Position.Pojemniki[i];
@@ -371,11 +371,11 @@ namespace Mancala
             int n = -1;
             for (int i = LiczbaPojemnikow / 2 * Gracz; i < LiczbaPojemnikow / 2 * (1 + Gracz); i++)
             {
-                bool blo = (Position.Pojemniki[i] != 0);
+                bool Dozwolony = (Position.Pojemniki[i] != 0);
                 // After the opponent was emptied, Warri allows only moves that give them stones.
                 if (Stale.TypGry() == 1 && OstatnioOproznionoWszystkie && !MoznaRuszyc_Warri(i))
-                    blo = false;
-                if (blo)
+                    Dozwolony = false;
+                if (Dozwolony)
                 {
                     StanGry S2 = Rusz(i);
                     int w;
@@ -397,10 +397,10 @@ namespace Mancala
             int max = 0;
             for (int i = LiczbaPojemnikow / 2 * Gracz; i < LiczbaPojemnikow / 2 * (1 + Gracz); i++)
             {
-                bool blo = (Position.Pojemniki[i] != 0);
+                bool Dozwolony = (Position.Pojemniki[i] != 0);
                 if (Stale.TypGry() == 1 && OstatnioOproznionoWszystkie && !MoznaRuszyc_Warri(i))
-                    blo = false;
-                if (blo)
+                    Dozwolony = false;
+                if (Dozwolony)
                 {
                     StanGry S2 = Rusz(i);
                     int w;
