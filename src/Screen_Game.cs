@@ -235,10 +235,10 @@ namespace Mancala {
         /// Positions are compared by value through Pozycja.Rowne against every entry of History.
         /// </summary>
         public bool JuzBylo() {
-            bool N=false;
+            bool Bylo=false;
             StanGry S=new StanGry(this);
-            foreach (Pozycja P in History) { if (Pozycja.Rowne(S.Position,P)) { N=true; } }
-            return N;
+            foreach (Pozycja P in History) { if (Pozycja.Rowne(S.Position,P)) { Bylo=true; } }
+            return Bylo;
         }
         public void WykonajAnimacjeRuchu_Warri(int n) {
             Pojemnik Start=Pojemniki[n],S=Pojemniki[n];Pojemnik Goal=null;
@@ -292,14 +292,14 @@ namespace Mancala {
                     // This flag makes OnMouseDown require, on the next turn, a pit whose sowing
                     // reaches this emptied row.
                     OstatnioOproznionoWszystkie=true;
-                    bool M=false;
+                    bool MozeRuszyc=false;
                     for (int p=0;p<(LiczbaPojemnikow/2);p++) {
                         // Check whether the opponent has any pit that can reach the empty row. If
                         // none can, the game ends and each remaining stone goes to its row's
                         // owner.
-                        if (MoznaRuszyc_Warri(LiczbaPojemnikow/2*(1-n/(LiczbaPojemnikow/2))+p)) { M=true; }
+                        if (MoznaRuszyc_Warri(LiczbaPojemnikow/2*(1-n/(LiczbaPojemnikow/2))+p)) { MozeRuszyc=true; }
                     }
-                    if (!M) {//Jeżeli żaden z pojemników nie może zostać ruszony
+                    if (!MozeRuszyc) {//Jeżeli żaden z pojemników nie może zostać ruszony
                         int GXn=0;
                         for (j=0;j<(LiczbaPojemnikow/2);j++) { GXn+=Pojemniki[j].Kule.Count; }
                         int CXn=0;
@@ -359,7 +359,7 @@ namespace Mancala {
             }
         }
         public void WykonajAnimacjeRuchu_Mancala(int n) {
-            bool NST=false;
+            bool OstatniaWPunktach=false;
             Pojemnik Start=Pojemniki[n],S=Pojemniki[n];Pojemnik Goal=null;
             int i=n,N=Start.Kule.Count;
             for (int j=0;j<N;j++) {
@@ -369,13 +369,13 @@ namespace Mancala {
                     Goal=PojemnikiZPunktami[0];
                     PrzesunKule(Start,Goal);j++;
                     if (j<N) { do { i=(i+1)%(LiczbaPojemnikow); } while (i==n); }
-                    else { NST=true; }
+                    else { OstatniaWPunktach=true; }
                 }
                 else if (n/(LiczbaPojemnikow/2)==1 && i==LiczbaPojemnikow-1) {
                     Goal=PojemnikiZPunktami[1];
                     PrzesunKule(Start,Goal);j++;
                     if (j<N) { do { i=(i+1)%(LiczbaPojemnikow); } while (i==n); }
-                    else { NST=true; }
+                    else { OstatniaWPunktach=true; }
                 }
                 else {
                     do { i=(i+1)%(LiczbaPojemnikow); } while (i==n);
@@ -384,7 +384,7 @@ namespace Mancala {
                 if (j<N)
                     if (Goal!=Start) { PrzesunKule(Start,Goal); }
             }
-            if (!NST) {//Jeżeli nie zepchnięto kuli do pojemnika z punktami (nic z pojemnika niezebrano)
+            if (!OstatniaWPunktach) {//Jeżeli nie zepchnięto kuli do pojemnika z punktami (nic z pojemnika niezebrano)
                 // A last stone landing in an empty own pit (now holding 1) takes that stone and
                 // the opposite pit's stones, if the opposite pit is not empty. Opposite pits
                 // mirror by index, for example 2 and 9 on a 12-pit board.
@@ -482,12 +482,12 @@ namespace Mancala {
                 N=Pojemniki[x].Kule.Count;
                 for (int h=0;h<N;h++) { PrzesunKule(S,Goal); }
             }
-            bool NST=false;
+            bool MozeRuszyc=false;
             for (int j=0;j<LiczbaPojemnikow/2;j++) {
                 // The game continues only if the opponent, who moves next, has a pit with stones.
-                if (MoznaRuszyc_UneeTugaluulax(LiczbaPojemnikow/2*(1-n/(LiczbaPojemnikow/2))+j)) { NST=true; }
+                if (MoznaRuszyc_UneeTugaluulax(LiczbaPojemnikow/2*(1-n/(LiczbaPojemnikow/2))+j)) { MozeRuszyc=true; }
             }
-            if (!NST) {//Jeżeli gra się zakończyła
+            if (!MozeRuszyc) {//Jeżeli gra się zakończyła
                 int GXn=0;
                 for (i=0;i<LiczbaPojemnikow/2;i++) { GXn+=Pojemniki[i].Kule.Count; }
                 int CXn=0;
@@ -537,11 +537,11 @@ namespace Mancala {
             Goal=PojemnikiZPunktami[Gracz];
             N=Pojemniki[x].Kule.Count;
             for (int h=0;h<N;h++) { PrzesunKule(S,Goal); }
-            bool NST=false;
+            bool MozeRuszyc=false;
             for (int j=0;j<LiczbaPojemnikow/2;j++) {
-                if (MoznaRuszyc_UneeTugaluulax(LiczbaPojemnikow/2*(1-n/(LiczbaPojemnikow/2))+j)) { NST=true; }
+                if (MoznaRuszyc_UneeTugaluulax(LiczbaPojemnikow/2*(1-n/(LiczbaPojemnikow/2))+j)) { MozeRuszyc=true; }
             }
-            if (!NST) {//Jeżeli gra się zakończyła
+            if (!MozeRuszyc) {//Jeżeli gra się zakończyła
                 int GXn=0;
                 for (i=0;i<LiczbaPojemnikow/2;i++) { GXn+=Pojemniki[i].Kule.Count; }
                 int CXn=0;
@@ -589,11 +589,11 @@ namespace Mancala {
             Goal=PojemnikiZPunktami[Gracz];
             N=Pojemniki[x].Kule.Count;
             for (int h=0;h<N;h++) { PrzesunKule(S,Goal); }
-            bool NST=false;
+            bool MozeRuszyc=false;
             for (int j=0;j<LiczbaPojemnikow/2;j++) {
-                if (MoznaRuszyc_UneeTugaluulax(LiczbaPojemnikow/2*(1-n/(LiczbaPojemnikow/2))+j)) { NST=true; }
+                if (MoznaRuszyc_UneeTugaluulax(LiczbaPojemnikow/2*(1-n/(LiczbaPojemnikow/2))+j)) { MozeRuszyc=true; }
             }
-            if (!NST) {//Jeżeli gra się zakończyła
+            if (!MozeRuszyc) {//Jeżeli gra się zakończyła
                 int GXn=0;
                 for (i=0;i<LiczbaPojemnikow/2;i++) { GXn+=Pojemniki[i].Kule.Count; }
                 int CXn=0;
