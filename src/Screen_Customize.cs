@@ -95,9 +95,9 @@ namespace Mancala
 				using(SolidBrush Pedzel=new SolidBrush(Color.FromArgb((Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].R+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].R)/2,(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].G+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].G)/2,(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Cien].B+Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne].B)/2))) GCien.FillEllipse(Pedzel,new Rectangle((int)(Stale_Graficzne.OdlegloscCienia/2),(int)(Stale_Graficzne.OdlegloscCienia/2),R.Width,R.Height));
 				using(SolidBrush Pedzel=new SolidBrush(Grafika.Podloze[Gracz][(int)Stale_Graficzne.Rodzaj_Podloza.Zewnetrzne])) GCien.FillEllipse(Pedzel,new Rectangle((int)Stale_Graficzne.OdlegloscCienia,(int)Stale_Graficzne.OdlegloscCienia,R.Width,R.Height));
 			// Inside the pit the blue ellipse should be removed by Grafika.TransparentBlue,
-			// leaving the shaded pit. The green corners stay on Cien so that line 85 can key them
-			// out with Grafika.TransparentGreen. Swapping the two key colours would show the
-			// square corners.
+			// leaving the shaded pit. The green corners stay on Cien so that the last DrawImage
+			// keys them out with Grafika.TransparentGreen. Swapping the two key colours would show
+			// the square corners.
 			GCien.DrawImage(Transparent,new Rectangle(0,0,R.Width,R.Height),0,0,R.Width,R.Height,GraphicsUnit.Pixel,Grafika.TransparentBlue);
 			GCien.DrawEllipse(Pens.Black,new Rectangle(0,0,R.Width-1,R.Height-1));
 			G.DrawImage(Cien,new Rectangle(R.Left,R.Top,R.Width,R.Height),0,0,R.Width,R.Height,GraphicsUnit.Pixel,Grafika.TransparentGreen);

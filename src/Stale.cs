@@ -40,8 +40,6 @@ namespace Mancala
             Wersja = "1.00";
             Komputer = new bool[2]; Komputer[0] = false; Komputer[1] = false;
             Sila = new int[2]; Sila[0] = 0; Sila[1] = 0;
-            // Entries are (Numer, name, difficulty, length); difficulty and length are shown as
-            // 0..5 bars on the rules screen.
             Pauza = 15;
 
             SelectedRules = 0;
@@ -50,6 +48,8 @@ namespace Mancala
         public static void UstalZasady()
         {
             Rules = new List<Zasady>();
+            // Entries are (Numer, name, difficulty, length); difficulty and length are shown as
+            // 0..5 bars on the rules screen.
             Rules.Add(new Zasady(2, "Mancala"       , 2, 2));
             Rules.Add(new Zasady(1, "Oware (Warri)" , 3, 3));
             Rules.Add(new Zasady(4, "Voleur"        , 1, 1));
