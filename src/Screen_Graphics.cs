@@ -128,19 +128,19 @@ namespace Mancala
 			{
 				for (int x = 0; x < 20; x++)
 				for (int y = 0; y < 20; y++)
-					Panel_SV.SetPixel((19 - x), (19 - y), Grafika.ColorFromHSV(Grafika.KolorPodloza1_H, (double)x / 20.0, (double)y / 20.0));
+					Panel_SV.SetPixel((19 - x), (19 - y), Grafika.ColorFromHSV(Grafika.KolorPodloza1_H, x / 20.0, y / 20.0));
 			}
 			else if (Wybrany == 1)
 			{
 				for (int x = 0; x < 20; x++)
 				for (int y = 0; y < 20; y++)
-					Panel_SV.SetPixel((19 - x), (19 - y), Grafika.ColorFromHSV(Grafika.KolorKuli_H, (double)x / 20.0, (double)y / 20.0));
+					Panel_SV.SetPixel((19 - x), (19 - y), Grafika.ColorFromHSV(Grafika.KolorKuli_H, x / 20.0, y / 20.0));
 			}
 			else if (Wybrany == 2)
 			{
 				for (int x = 0; x < 20; x++)
 				for (int y = 0; y < 20; y++)
-					Panel_SV.SetPixel((19 - x), (19 - y), Grafika.ColorFromHSV(Grafika.KolorPodloza2_H, (double)x / 20.0, (double)y / 20.0));
+					Panel_SV.SetPixel((19 - x), (19 - y), Grafika.ColorFromHSV(Grafika.KolorPodloza2_H, x / 20.0, y / 20.0));
 			}
 		}
 
