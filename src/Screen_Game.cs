@@ -1,4 +1,3 @@
-#pragma warning disable 0168
 using System;
 using System.Collections.Generic;
 using System.Linq;
